@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Face.Enums;
+
+public enum FaceHealthCode
+{
+}
