@@ -5,6 +5,10 @@ using Microsoft.Extensions.Localization;
 using Volo.Abp;
 using Volo.Abp.Modularity;
 using Volo.Abp.Settings;
+using Zalvotia.Ics.Face.Authorizations;
+using Zalvotia.Ics.Face.Clients;
+using Zalvotia.Ics.Face.Enums;
+using Zalvotia.Ics.Face.EntityFrameworkCore;
 using Zalvotia.Ics.Face.Example;
 using Zalvotia.Ics.Face.Settings;
 
@@ -19,5 +23,35 @@ var setting = await services.GetRequiredService<ISettingDefinitionManager>().Get
 var localizerFactory = services.GetRequiredService<IStringLocalizerFactory>();
 Console.WriteLine($"{setting.Name} = {setting.DefaultValue} ({string.Join(", ", setting.Properties)})");
 Console.WriteLine($"  {setting.DisplayName!.Localize(localizerFactory)}: {setting.Description!.Localize(localizerFactory)}");
+
+using var scope = services.CreateScope();
+var dbContext = scope.ServiceProvider.GetRequiredService<FaceDbContext>();
+var clients = scope.ServiceProvider.GetRequiredService<IFaceClientRepository>();
+var authorizations = scope.ServiceProvider.GetRequiredService<IFaceEmployeeAuthorizationRepository>();
+string Show(FaceClient? client) => client == null ? "null" : $"{client.Name} (type {client.ClientType}, {client.DeviceNo})";
+
+// Two devices of different types share the number D001.
+var gate = new FaceClient(Guid.NewGuid(), null, "Gate", (FaceClientType)1, default, "D001", "Face", Guid.Empty, null, 0, DateTime.Now);
+var turnstile = new FaceClient(Guid.NewGuid(), null, "Turnstile", (FaceClientType)2, default, "D001", "Face", Guid.Empty, null, 0, DateTime.Now);
+var employeeId = Guid.NewGuid();
+dbContext.AddRange(gate, turnstile, new FaceClientCopy(Guid.NewGuid(), null, "Copy", (FaceClientType)1, "D001", "D002"));
+foreach (var client in new[] { gate, turnstile })
+{
+    dbContext.Add(new FaceEmployeeAuthorization(Guid.NewGuid(), null, client.Id, 0, 0) { EmployeeId = employeeId });
+}
+await dbContext.SaveChangesAsync();
+
+Console.WriteLine($"GetAsync(D001): {Show(await clients.GetAsync("D001"))}");
+Console.WriteLine($"GetAsync(1, D001): {Show(await clients.GetAsync((FaceClientType)1, "D001"))}");
+Console.WriteLine($"GetAsync(2, D001): {Show(await clients.GetAsync((FaceClientType)2, "D001"))}");
+Console.WriteLine($"GetAsync(D404): {Show(await clients.GetAsync("D404"))}");
+var clientIds = await authorizations.GetClientIdListAsync(employeeId);
+Console.WriteLine($"Clients of employee {employeeId}: {string.Join(", ", clientIds.Select(id => id == gate.Id ? "Gate" : id == turnstile.Id ? "Turnstile" : id.ToString()))}");
+Console.WriteLine($"Authorization on Gate: {(await authorizations.GetAsync(gate.Id, employeeId))?.Id}");
+using (var readScope = services.CreateScope())
+{
+    var copy = readScope.ServiceProvider.GetRequiredService<FaceDbContext>().Set<FaceClientCopy>().Single();
+    Console.WriteLine($"Copy: {copy.Name} from {copy.DeviceNo} to {copy.ToDeviceNo}");
+}
 
 await application.ShutdownAsync();
