@@ -3,12 +3,14 @@ using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
 using Volo.Abp;
+using Volo.Abp.Data;
 using Volo.Abp.Modularity;
 using Volo.Abp.Settings;
 using Zalvotia.Ics.Face.Authorizations;
 using Zalvotia.Ics.Face.Clients;
 using Zalvotia.Ics.Face.Enums;
 using Zalvotia.Ics.Face.EntityFrameworkCore;
+using Zalvotia.Ics.Face.Records;
 using Zalvotia.Ics.Face.Example;
 using Zalvotia.Ics.Face.Settings;
 
@@ -53,5 +55,31 @@ using (var readScope = services.CreateScope())
     var copy = readScope.ServiceProvider.GetRequiredService<FaceDbContext>().Set<FaceClientCopy>().Single();
     Console.WriteLine($"Copy: {copy.Name} from {copy.DeviceNo} to {copy.ToDeviceNo}");
 }
+
+var group = new FaceClientGroup(Guid.NewGuid(), null, "Gates", "Face", "", 5);
+var attendance = new FaceAttendanceSetting(Guid.NewGuid(), null,
+    new TimeSpan(9, 0, 0), new TimeSpan(12, 0, 0), new TimeSpan(13, 0, 0), new TimeSpan(18, 0, 0));
+dbContext.AddRange(group, attendance);
+await dbContext.SaveChangesAsync();
+var cachedGroup = await scope.ServiceProvider.GetRequiredService<IFaceClientGroupRepository>().GetCacheAsync(group.Id);
+Console.WriteLine($"Group: {cachedGroup.Name}, interval {cachedGroup.Interval} min");
+var cachedAttendance = await scope.ServiceProvider.GetRequiredService<IFaceAttendanceSettingRepository>().GetCacheAsync(attendance.Id);
+Console.WriteLine($"Attendance: {cachedAttendance.FirstCheckInTime}-{cachedAttendance.FirstCheckOutTime}, {cachedAttendance.SecondCheckInTime}-{cachedAttendance.SecondCheckOutTime}");
+
+var records = scope.ServiceProvider.GetRequiredService<IFaceRecordRepository>();
+foreach (var (deviceNo, employeeName) in new[] { ("D001", "Alice"), ("D001", "Bob"), ("D002", "Carol") })
+{
+    var record = new FaceRecord(Guid.NewGuid(), null, Guid.NewGuid(), gate.Id, DateTime.Now, deviceNo, "Gate", "E001",
+        employeeName, "", "", "Face", "", "", default, default, DateTime.Now, "", 36.5, Guid.Empty, Guid.Empty,
+        default, DateTime.Now, null, false, new ExtraPropertyDictionary { ["Mask"] = true });
+    dbContext.Add(record);
+    await dbContext.SaveChangesAsync();
+    await records.SetCacheAsync(record);
+}
+foreach (var deviceNo in new[] { "D001", "D002", "D404" })
+{
+    Console.WriteLine($"Last record of {deviceNo}: {(await records.GetCacheAsync(deviceNo))?.EmployeeName ?? "null"}");
+}
+Console.WriteLine($"Records stored: {dbContext.Set<FaceRecord>().Count()}");
 
 await application.ShutdownAsync();

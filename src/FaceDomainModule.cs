@@ -1,4 +1,5 @@
 using Zalvotia.Ics.SettingUi;
+using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Domain;
 using Volo.Abp.Modularity;
 
@@ -17,5 +18,11 @@ namespace Zalvotia.Ics.Face;
 )]
 public class FaceDomainModule : AbpModule
 {
-
+    /// <summary>
+    /// The repositories keep groups, attendance settings and each device's last record in memory.
+    /// </summary>
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        context.Services.AddMemoryCache();
+    }
 }

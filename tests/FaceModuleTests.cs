@@ -5,6 +5,9 @@ using Volo.Abp.Domain;
 using Volo.Abp.Modularity;
 using Volo.Abp.Settings;
 using Xunit;
+using Zalvotia.Ics.Face.Authorizations;
+using Zalvotia.Ics.Face.Clients;
+using Zalvotia.Ics.Face.Records;
 using Zalvotia.Ics.Face.Settings;
 using Zalvotia.Ics.SettingUi;
 using Zalvotia.Ics.SettingUi.Settings;
@@ -22,6 +25,14 @@ public class FaceModuleTests : FaceTestBase
         Assert.Contains(typeof(FaceDomainSharedModule), modules);
         Assert.Contains(typeof(AbpDddDomainModule), modules);
         Assert.Contains(typeof(SettingUiDomainModule), modules);
+        foreach (var repositoryType in new[]
+                 {
+                     typeof(IFaceClientRepository), typeof(IFaceClientGroupRepository), typeof(IFaceAttendanceSettingRepository),
+                     typeof(IFaceEmployeeAuthorizationRepository), typeof(IFaceRecordRepository)
+                 })
+        {
+            Assert.NotNull(Application.ServiceProvider.GetService(repositoryType));
+        }
     }
 
     [Fact]
