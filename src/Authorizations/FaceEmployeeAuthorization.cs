@@ -42,7 +42,7 @@ public class FaceEmployeeAuthorization : FullAuditedEntity<Guid>, IMultiTenant
 
     [MaxLength(64)] public virtual string? Name { get; set; }
 
-    [MaxLength(64)] public virtual string? Code { get; set; }
+    [MaxLength(FaceDbProperties.MaxLength_Code)] public virtual string? Code { get; set; }
 
     public virtual EmployeeGender Gender { get; set; }
 

@@ -17,7 +17,7 @@ public class FaceClientCopy : FullAuditedEntity<Guid>, IMultiTenant
     /// </summary>
     public virtual Guid? TenantId { get; set; }
 
-    [MaxLength(256)]
+    [MaxLength(FaceDbProperties.MaxLength_Name)]
     public virtual string? Name { get; set; }
 
     public virtual FaceClientType ClientType { get; set; }

@@ -12,13 +12,13 @@ public class FaceClientGroup : FullAuditedEntity<Guid>, IMultiTenant
 {
     public virtual Guid? TenantId { get; set; }
 
-    [MaxLength(256)]
+    [MaxLength(FaceDbProperties.MaxLength_Name)]
     public virtual string? Name { get; set; }
 
     [MaxLength(32)]
     public virtual string? ModuleCode { get; set; }
 
-    [MaxLength(1024)]
+    [MaxLength(FaceDbProperties.MaxLength_Remark)]
     public virtual string? Remark { get; set; }
 
     /// <summary>

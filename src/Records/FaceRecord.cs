@@ -38,7 +38,7 @@ public class FaceRecord : Entity<Guid>, IMultiTenant, IHasExtraProperties
     [MaxLength(64)]
     public virtual string? ClientName { get; set; }
 
-    [MaxLength(64)]
+    [MaxLength(FaceDbProperties.MaxLength_Code)]
     public virtual string? EmployeeCode { get; set; }
 
     [MaxLength(64)]
